@@ -57,6 +57,8 @@ namespace UnityEngine {
 		/// </summary>
 		public static GameObject Find(string name) => all.Find(g => g.active && g.name == name);
 
+		internal static IEnumerable<Component> activeComponents => all.Where(g => g.active).SelectMany(g => g.components);
+
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
 		public void SetActive(bool value) => active = value;
@@ -106,7 +108,7 @@ namespace UnityEngine {
 		{
 			Input.down = Input.next;
 			Input.next = null;
-			var scripts = GameObject.all.Where(g => g.active).SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
+			var scripts = GameObject.activeComponents.OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
 			foreach (var script in scripts.Where(b => b && !b.started)) {
 				script.started = true;
 				script.Call("Start");
@@ -133,7 +135,7 @@ namespace UnityEngine {
 	/// A camera; main is the first enabled one on an active object.
 	/// </summary>
 	public class Camera : Behaviour {
-		public static Camera main => GameObject.all.Where(g => g.active).SelectMany(g => g.components).OfType<Camera>().FirstOrDefault(c => c.enabled);
+		public static Camera main => GameObject.activeComponents.OfType<Camera>().FirstOrDefault(c => c.enabled);
 	}
 
 	public class AudioClip : Object { }
