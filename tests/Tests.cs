@@ -5,8 +5,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job, through the scripts as the example's player builds and runs them. The engine's
-/// state is static, so the tests share one class and run one at a time.
+/// Tests of the save data, screens and buttons, through the scripts as the example's player
+/// builds and runs them. The engine's state is static, so the tests share one class and run one
+/// at a time.
 /// </summary>
 public class Tests : IDisposable {
 	public Tests()
